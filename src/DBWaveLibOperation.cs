@@ -50,6 +50,7 @@ namespace SimDb_BELTALOR
         #region Constructor
         private DBWaveLibOperation()
         {
+            Directory.CreateDirectory(DbPath);
             this.InitialTable();
         }
         #endregion

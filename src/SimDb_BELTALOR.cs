@@ -1,10 +1,7 @@
-using Ini;
-using SIMOBTE;
 using System;
 using System.Data.Common;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
-using System.Runtime.Remoting.Metadata.W3cXsd2001;
 using System.Runtime.Versioning;
 using System.Windows;
 

@@ -7,7 +7,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Util;
 using Designer;
-using SqlLiteDB.LightDB;
 
 namespace SimDb_BELTALOR
 {
@@ -157,7 +156,7 @@ namespace SimDb_BELTALOR
                 if (GridParamLink4A == null) return;
                 // The notification is sent before the grids switch, so a throw leaves the old grid
                 // shown and goes to the catch below.
-                bool flag = DbEvents.Instance.OnWaveStatusChanged(_flagIndex, param.EWaveType, param.IsSelected, false, ref _isWaveSelectOK);
+                DbEvents.Instance.OnWaveStatusChanged(_flagIndex, param.EWaveType, param.IsSelected, false, ref _isWaveSelectOK);
 
                 SetWaveTypeChanged();
                 SetModeGenControl();

@@ -258,7 +258,7 @@ namespace SimDb_BELTALOR
         /// </summary>
         private void DeleteWaveGroupRecord(ParamWaveGroup pWaveGroup)
         {
-            int res = DBWaveLibOperation.Dbo.DeleteWaveGroupInfo(pWaveGroup.ID);
+            DBWaveLibOperation.Dbo.DeleteWaveGroupInfo(pWaveGroup.ID);
 
             string modelPath = string.Format("{0}_{1}", pWaveGroup.DesName, pWaveGroup.ID);
             string waveFilePath = System.IO.Path.Combine(WaveLibOperation.FilePathWaveLibData, modelPath);
