@@ -2,9 +2,13 @@ using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Data;
+using System.Xml.Serialization;
 using Util;
 using Designer;
 
@@ -130,10 +134,18 @@ namespace SimDb_BELTALOR
         #region 保存加载参数文件
         public void LoadParam(string filePath)
         {
+            using (FileStream stream = File.OpenRead(filePath))
+            {
+                SetDataToUI((ParamWaveGroup)new XmlSerializer(typeof(ParamWaveGroup)).Deserialize(stream));
+            }
         }
 
         public void SaveParam(string filePath)
         {
+            using (FileStream stream = File.Create(filePath))
+            {
+                new XmlSerializer(typeof(ParamWaveGroup)).Serialize(stream, param);
+            }
         }
         #endregion
         #region 输入参数验证
@@ -502,5 +514,22 @@ namespace SimDb_BELTALOR
             }
         }
         #endregion
+    }
+
+    /// <summary>
+    /// CmbWaveType lists WavesTypeDes in the order of EnumWaveType, so its SelectedIndex is the
+    /// number of the wave type; WPF has no default conversion between an enum and an int.
+    /// </summary>
+    public class WaveTypeIndexConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            return (int)(EnumWaveType)value;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            return (EnumWaveType)(int)value;
+        }
     }
 }
