@@ -53,6 +53,15 @@ namespace SimDb_BELTALOR
             Directory.CreateDirectory(DbPath);
             this.InitialTable();
         }
+
+        /// <summary>
+        /// Opens another library file, such as one to import from; tables it lacks are created.
+        /// </summary>
+        public DBWaveLibOperation(string dbFilePath)
+        {
+            this.sqWaveLibLite = new SqLiteHelper(string.Format("Data Source={0};Pooling=true;FailIfMissing=false", dbFilePath));
+            this.InitialTable();
+        }
         #endregion
 
         #region table constant

@@ -106,6 +106,17 @@ namespace SimDb_BELTALOR
             {
                 if (MessageBoxResult.Yes == MessageBox.Show("确认要导入所选数据？", "提示", MessageBoxButton.YesNo, MessageBoxImage.Question))
                 {
+                    // Each checked group is added with its detail, unless the library already
+                    // holds a group of that name.
+                    foreach (var rowItem in ParamUpdateProperties.PWaveGroupList)
+                    {
+                        if (rowItem.IsSelected && !IsExistedWaveGroupName(rowItem.DesName))
+                        {
+                            DBWaveLibOperation.Dbo.AddWaveGroupInfo(rowItem);
+                            count++;
+                        }
+                    }
+                    MessageBox.Show(string.Format("成功导入{0}条波形数据", count), "提示", MessageBoxButton.OK, MessageBoxImage.Asterisk);
                     // ParamData is emptied before the window closes, so a caller that reads it
                     // afterwards gets an empty list.
                     ParamData.Clear();
@@ -132,9 +143,8 @@ namespace SimDb_BELTALOR
         /// <returns></returns>
         private bool IsValidation()
         {
-            // isSelect is never set to true in this method, so the selection check below fails
-            // every time the path check passes.
-            bool isSelect = false;
+            // At least one row must be checked.
+            bool isSelect = ParamUpdateProperties.PWaveGroupList.Any(d => d.IsSelected);
 
             if (string.IsNullOrEmpty(txtFileImport.Text.Trim()))
             {
@@ -205,17 +215,34 @@ namespace SimDb_BELTALOR
             this.Close();
         }
 
+        /// <summary>
+        /// Lists the wave groups held in the chosen file, each with its detail, read through
+        /// DBWaveLibOperation opened on that file.
+        /// </summary>
         private void Initial()
         {
+            ParamUpdateProperties.PWaveGroupList.Clear();
+            ParamUpdateProperties.IsAllCheckedImport = false;
+            try
+            {
+                DBWaveLibOperation dbImport = new DBWaveLibOperation(dbFilePath);
+                foreach (var wInfo in dbImport.GetAllWaveGroupsSimpleInfo())
+                {
+                    ParamUpdateProperties.PWaveGroupList.Add(dbImport.GetWaveGroupDetailedInfoByWavegroupId(wInfo.ID));
+                }
+            }
+            catch (Exception ex)
+            {
+                LoggingService.LogToShow(ex.Message, InformationType.Error, InformationDisplayMode.Popup);
+            }
         }
 
         private void chkIsItemChecked_Checked(object sender, RoutedEventArgs e)
         {
-            bool hasAllChecked = true;
+            // The header's select-all box is ticked only when every row is checked.
+            bool hasAllChecked = ParamUpdateProperties.PWaveGroupList.All(d => d.IsSelected);
             if (hasAllChecked)
             {
-                // hasAllChecked is always true here, so checking any single row sets the header's
-                // select-all box.
                 ParamUpdateProperties.IsAllCheckedImport = true;
             }
         }
@@ -226,8 +253,15 @@ namespace SimDb_BELTALOR
                         ParamUpdateProperties.IsAllCheckedImport = false;
         }
 
+        /// <summary>
+        /// Checking the header checks every row; unchecking it leaves the rows as they are.
+        /// </summary>
         private void chkIsAllChecked_Checked(object sender, RoutedEventArgs e)
         {
+            foreach (var grpItem in ParamUpdateProperties.PWaveGroupList)
+            {
+                grpItem.IsSelected = true;
+            }
         }
     }
 }

@@ -97,11 +97,13 @@ namespace SimDb_BELTALOR
         private void btnOK_Click(object sender, RoutedEventArgs e)
         {
             bool isChecked = false; int qtySelected = 0;
+            ParamWaveGroup selected = null;
             foreach (var rowItem in ParamUpdateProperties.PWaveGroupList)
             {
                 if (rowItem.IsItemChecked == true)
                 {
                     isChecked = true;
+                    selected = rowItem;
                     qtySelected++;
                     if (qtySelected > 1)
                     {
@@ -123,11 +125,12 @@ namespace SimDb_BELTALOR
 
             try
             {
-                // The caller reads ParamSelectedProperty after a true DialogResult; this method
-                // does not set it.
+                // The caller reads ParamSelectedProperty after a true DialogResult, so it is set
+                // to the checked group first.
                 if (MessageBoxResult.Yes == MessageBox.Show("确认要加载所选数据？", "提示",
                                           MessageBoxButton.YesNo, MessageBoxImage.Question))
                 {
+                    this.ParamSelectedProperty = selected;
                     this.DialogResult = true;
                     this.Close();
                 }

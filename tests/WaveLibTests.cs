@@ -151,6 +151,22 @@ namespace SimDb_BELTALOR.Tests
             AssertSameValues(group, loaded);
         }
 
+        [Fact]
+        public void AnotherLibraryFileGivesBackItsOwnGroups()
+        {
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Guid.NewGuid() + ".bak");
+            ParamWaveGroup group = NewGroup(EnumWaveType.Link4A);
+            new DBWaveLibOperation(file).AddWaveGroupInfo(group);
+
+            var imported = new DBWaveLibOperation(file);
+            ParamWaveGroup listed = Assert.Single(imported.GetAllWaveGroupsSimpleInfo());
+            ParamWaveGroup loaded = imported.GetWaveGroupDetailedInfoByWavegroupId(listed.ID);
+
+            Assert.Equal(group.DesName, loaded.DesName);
+            AssertSameValues(group.PLink4A, loaded.PLink4A);
+            Assert.DoesNotContain(Dbo.GetAllWaveGroupsSimpleInfo(), g => g.ID == group.ID);
+        }
+
         /// <summary>
         /// A group with a unique name whose detail of the given type differs from the defaults in
         /// every value.
