@@ -114,6 +114,7 @@ namespace SimDb_BELTALOR.Tests
             Assert.NotSame(source, copy);
             AssertSameValues(source, copy);
             Assert.Null(PropertySets.SetProperties<ParamTaKa, ParamLink4A>(source));
+            Assert.Null(PropertySets.SetProperties<ParamTaKa, ParamTaKa>(null));
         }
 
         [Fact]
@@ -121,8 +122,10 @@ namespace SimDb_BELTALOR.Tests
         {
             WaveStatusChangedEventArgs received = null;
             WaveStatusChangedEventHandler handler = (sender, e) => received = e;
-            DbEvents.Instance.WaveStatusChanged += handler;
             bool isConfigOK = false;
+            // With no handler the call does nothing.
+            DbEvents.Instance.OnWaveStatusChanged(1, EnumWaveType.AM, true, false, ref isConfigOK);
+            DbEvents.Instance.WaveStatusChanged += handler;
             try
             {
                 DbEvents.Instance.OnWaveStatusChanged(3, EnumWaveType.AM, true, false, ref isConfigOK);
@@ -165,6 +168,11 @@ namespace SimDb_BELTALOR.Tests
             Assert.Equal(group.DesName, loaded.DesName);
             AssertSameValues(group.PLink4A, loaded.PLink4A);
             Assert.DoesNotContain(Dbo.GetAllWaveGroupsSimpleInfo(), g => g.ID == group.ID);
+
+            // Imported as WindowDbImport does: the group gets an ID of its own in the library.
+            Dbo.AddWaveGroupInfo(loaded);
+            Assert.NotEqual(group.ID, loaded.ID);
+            Assert.Equal(group.PLink4A.Freq, Dbo.GetWaveGroupDetailedInfoByWavegroupId(loaded.ID).PLink4A.Freq);
         }
 
         /// <summary>
