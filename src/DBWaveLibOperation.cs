@@ -22,8 +22,9 @@ namespace SimDb_BELTALOR
         /// The database file is WaveLib_BELTALOR.db inside DbPath. FailIfMissing=false lets SQLite
         /// create the file on first open, and the tables are then created by InitialTable.
         /// </summary>
+        private const string ConnectFormat = "Data Source={0};Pooling=true;FailIfMissing=false";
         private static readonly string ConnectStr =
-            string.Format("Data Source={0};Pooling=true;FailIfMissing=false", Path.Combine(DbPath, "WaveLib_BELTALOR.db"));
+            string.Format(ConnectFormat, Path.Combine(DbPath, "WaveLib_BELTALOR.db"));
 
         /// <summary>
         /// The second path begins with a backslash, so Path.Combine treats it as rooted and drops
@@ -59,7 +60,7 @@ namespace SimDb_BELTALOR
         /// </summary>
         public DBWaveLibOperation(string dbFilePath)
         {
-            this.sqWaveLibLite = new SqLiteHelper(string.Format("Data Source={0};Pooling=true;FailIfMissing=false", dbFilePath));
+            this.sqWaveLibLite = new SqLiteHelper(string.Format(ConnectFormat, dbFilePath));
             this.InitialTable();
         }
         #endregion

@@ -1,6 +1,5 @@
 // Stand-in for the maker's Designer library, which is not to be had here: the data validator that
 // reads the validation XML files, and the operations a parameter panel offers its host.
-using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
