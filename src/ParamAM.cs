@@ -88,10 +88,7 @@ namespace SimDb_BELTALOR
             }
             set
             {
-                // Decimal casts round to about seven significant digits before comparing. NaN,
-                // infinity or values beyond about 7.9e28 throw OverflowException instead of being
-                // stored.
-                if ((decimal)_initialDelay != (decimal)value)
+                if (_initialDelay != value)
                 {
                     _initialDelay = value;
                     OnPropertyChanged("InitialDelay");
@@ -109,9 +106,7 @@ namespace SimDb_BELTALOR
             }
             set
             {
-                // Same decimal rule as InitialDelay. A change in the eighth significant digit,
-                // such as 960.00001, is treated as no change.
-                if ((decimal)_freq != (decimal)value)
+                if (_freq != value)
                 {
                     _freq = value;
                     OnPropertyChanged("Freq");
@@ -146,7 +141,7 @@ namespace SimDb_BELTALOR
             get { return _amCoef; }
             set
             {
-                if ((decimal)_amCoef != (decimal)value)
+                if (_amCoef != value)
                 {
                     _amCoef = value;
                     OnPropertyChanged("AmCoef");
@@ -161,7 +156,7 @@ namespace SimDb_BELTALOR
             get { return _fmCoef; }
             set
             {
-                if ((decimal)_fmCoef != (decimal)value)
+                if (_fmCoef != value)
                 {
                     _fmCoef = value;
                     OnPropertyChanged("FmCoef");
@@ -177,7 +172,7 @@ namespace SimDb_BELTALOR
             get { return _toneFreq; }
             set
             {
-                if ((decimal)_toneFreq != (decimal)value)
+                if (_toneFreq != value)
                 {
                     _toneFreq = value;
                     OnPropertyChanged("ToneFreq");

@@ -111,11 +111,7 @@ namespace SimDb_BELTALOR
             }
             set
             {
-                // The decimal casts round both floats to about seven significant digits before
-                // comparing. Values closer than that are treated as equal, so the edit is dropped
-                // without a notice. A NaN or infinite value, or one beyond decimal range (about
-                // 7.9e28), throws OverflowException here.
-                if ((decimal)_initialDelay != (decimal)value)
+                if (_initialDelay != value)
                 {
                     _initialDelay = value;
                     OnPropertyChanged("InitialDelay");

@@ -4,8 +4,7 @@ using Util;
 namespace SimDb_BELTALOR
 {
     /// <summary>
-    /// Digital modulation settings. Every float setter compares through decimal, so NaN, infinity
-    /// or values beyond about 7.9e28 throw OverflowException instead of being stored.
+    /// Digital modulation settings.
     /// </summary>
     public class ParamDM : ParamBaseWaveData
     {
@@ -64,9 +63,7 @@ namespace SimDb_BELTALOR
             }
             set
             {
-                // Rounding to about seven significant digits means 960.0001 and 960.00011 compare
-                // equal, and the second edit is dropped without a notice.
-                if ((decimal)_freq != (decimal)value)
+                if (_freq != value)
                 {
                     _freq = value;
                     OnPropertyChanged("Freq");
@@ -84,7 +81,7 @@ namespace SimDb_BELTALOR
             }
             set
             {
-                if ((decimal)_atten != (decimal)value)
+                if (_atten != value)
                 {
                     _atten = value;
                     OnPropertyChanged("Atten");
@@ -99,7 +96,7 @@ namespace SimDb_BELTALOR
             get { return _cyclePeriod; }
             set
             {
-                if ((decimal)_cyclePeriod != (decimal)value)
+                if (_cyclePeriod != value)
                 {
                     _cyclePeriod = value;
                     OnPropertyChanged("CyclePeriod");
@@ -117,7 +114,7 @@ namespace SimDb_BELTALOR
             }
             set
             {
-                if ((decimal)_initialDelay != (decimal)value)
+                if (_initialDelay != value)
                 {
                     _initialDelay = value;
                     OnPropertyChanged("InitialDelay");
@@ -198,7 +195,7 @@ namespace SimDb_BELTALOR
             get { return _codeRate; }
             set
             {
-                if ((decimal)_codeRate != (decimal)value)
+                if (_codeRate != value)
                 {
                     _codeRate = value;
                     OnPropertyChanged("CodeRate");
@@ -213,7 +210,7 @@ namespace SimDb_BELTALOR
             get { return _codeLenPerFrame; }
             set
             {
-                if ((decimal)_codeLenPerFrame != (decimal)value)
+                if (_codeLenPerFrame != value)
                 {
                     _codeLenPerFrame = value;
                     OnPropertyChanged("CodeLenPerFrame");
@@ -229,7 +226,7 @@ namespace SimDb_BELTALOR
             set
             {
                 // Only meaningful for the FM and FSK types. It is kept for every EFMType.
-                if ((decimal)_intervalFMFSK != (decimal)value)
+                if (_intervalFMFSK != value)
                 {
                     _intervalFMFSK = value;
                     OnPropertyChanged("IntervalFMFSK");
@@ -244,7 +241,7 @@ namespace SimDb_BELTALOR
             get { return _repeatPeriodFrame; }
             set
             {
-                if ((decimal)_repeatPeriodFrame != (decimal)value)
+                if (_repeatPeriodFrame != value)
                 {
                     _repeatPeriodFrame = value;
                     OnPropertyChanged("RepeatPeriodFrame");
@@ -259,9 +256,7 @@ namespace SimDb_BELTALOR
             get { return _dataSegCount; }
             set
             {
-                // Unlike the other types' DataSegCount, this one uses the decimal compare, so it
-                // can throw on NaN.
-                if ((decimal)_dataSegCount != (decimal)value)
+                if (_dataSegCount != value)
                 {
                     _dataSegCount = value;
                     OnPropertyChanged("DataSegCount");

@@ -23,8 +23,7 @@ namespace SimDb_BELTALOR
             get { return _start; }
             set
             {
-                // Decimal compare, so NaN, infinity or huge values throw OverflowException.
-                if ((decimal)_start != (decimal)value)
+                if (_start != value)
                 {
                     _start = value;
                     OnPropertyChanged("Start");
@@ -39,7 +38,7 @@ namespace SimDb_BELTALOR
             get { return _stop; }
             set
             {
-                if ((decimal)_stop != (decimal)value)
+                if (_stop != value)
                 {
                     _stop = value;
                     OnPropertyChanged("Stop");
@@ -54,7 +53,7 @@ namespace SimDb_BELTALOR
             get { return _interval; }
             set
             {
-                if ((decimal)_interval != (decimal)value)
+                if (_interval != value)
                 {
                     _interval = value;
                     OnPropertyChanged("Interval");

@@ -79,8 +79,6 @@ namespace SimDb_BELTALOR
             }
             set
             {
-                // Plain float compare, unlike the decimal compare used by the other types'
-                // InitialDelay. Tiny differences here still raise a notice.
                 if (_initialDelay != value)
                 {
                     _initialDelay = value;

@@ -83,9 +83,7 @@ namespace SimDb_BELTALOR
             }
             set
             {
-                // Decimal casts round to about seven significant digits. NaN, infinity or
-                // out-of-range values throw OverflowException.
-                if ((decimal)_initialDelay != (decimal)value)
+                if (_initialDelay != value)
                 {
                     _initialDelay = value;
                     OnPropertyChanged("InitialDelay");
@@ -103,7 +101,7 @@ namespace SimDb_BELTALOR
             }
             set
             {
-                if ((decimal)_freq != (decimal)value)
+                if (_freq != value)
                 {
                     _freq = value;
                     OnPropertyChanged("Freq");

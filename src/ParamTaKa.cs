@@ -4,8 +4,7 @@ using Util;
 namespace SimDb_BELTALOR
 {
     /// <summary>
-    /// TACAN settings. Freq, CyclePeriod, code length and phase spacings compare through decimal
-    /// and can throw on NaN or infinity. The other floats use a plain compare.
+    /// TACAN settings.
     /// </summary>
     public class ParamTaKa : ParamBaseWaveData
     {
@@ -60,7 +59,7 @@ namespace SimDb_BELTALOR
             }
             set
             {
-                if ((decimal)_freq != (decimal)value)
+                if (_freq != value)
                 {
                     _freq = value;
                     OnPropertyChanged("Freq");
@@ -160,7 +159,7 @@ namespace SimDb_BELTALOR
             get { return _cyclePeriod; }
             set
             {
-                if ((decimal)_cyclePeriod != (decimal)value)
+                if (_cyclePeriod != value)
                 {
                     _cyclePeriod = value;
                     OnPropertyChanged("CyclePeriod");
@@ -175,7 +174,7 @@ namespace SimDb_BELTALOR
             get { return _identiCodeLen; }
             set
             {
-                if ((decimal)_identiCodeLen != (decimal)value)
+                if (_identiCodeLen != value)
                 {
                     _identiCodeLen = value;
                     OnPropertyChanged("IdentiCodeLen");
@@ -205,7 +204,7 @@ namespace SimDb_BELTALOR
             get { return _signalPhae15; }
             set
             {
-                if ((decimal)_signalPhae15 != (decimal)value)
+                if (_signalPhae15 != value)
                 {
                     _signalPhae15 = value;
                     OnPropertyChanged("SignalPhae15");
@@ -220,7 +219,7 @@ namespace SimDb_BELTALOR
             get { return _signalPhae135; }
             set
             {
-                if ((decimal)_signalPhae135 != (decimal)value)
+                if (_signalPhae135 != value)
                 {
                     _signalPhae135 = value;
                     OnPropertyChanged("SignalPhae135");

@@ -111,9 +111,7 @@ namespace SimDb_BELTALOR
             get { return _powerAtten; }
             set
             {
-                // Decimal casts round to about seven significant digits. NaN, infinity or
-                // out-of-range values throw OverflowException.
-                if ((decimal)value != (decimal)_powerAtten)
+                if (value != _powerAtten)
                 {
                     _powerAtten = value;
                     OnPropertyChanged("PowerAtten");
