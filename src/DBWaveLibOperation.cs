@@ -26,12 +26,7 @@ namespace SimDb_BELTALOR
         private static readonly string ConnectStr =
             string.Format(ConnectFormat, Path.Combine(DbPath, "WaveLib_BELTALOR.db"));
 
-        /// <summary>
-        /// The second path begins with a backslash, so Path.Combine treats it as rooted and drops
-        /// BaseDirectory. The result is \CommunicationRadar\Params on the current drive, not a
-        /// folder under the application directory the way DbPath is.
-        /// </summary>
-        private static readonly string DirSimParamsSaved = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"\CommunicationRadar\Params");
+        private static readonly string DirSimParamsSaved = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"..\CommunicationRadar\Params");
 
         #region operation declare
         /// <summary>
@@ -467,47 +462,54 @@ namespace SimDb_BELTALOR
                     // The caller's detail object may lack its row ID, so the stored row's ID and
                     // WaveGroupId are copied onto it before the update. If no detail row exists,
                     // the get returns an empty object, its ID is Guid.Empty, and the update then
-                    // matches nothing. DisplayName is written from the detail object's own
-                    // DesName, not from the renamed group.
+                    // matches nothing. DisplayName is written from the group's name, which the
+                    // delete matches on.
                     ParamLink4A newParamLink4A = this.GetLink4AInfo(param.ID);
                     param.PLink4A.ID = newParamLink4A.ID;
                     param.PLink4A.WaveGroupId = newParamLink4A.WaveGroupId;
+                    param.PLink4A.DesName = param.DesName;
                     this.UpdateLink4AInfo(param.PLink4A);
                     break;
                 case EnumWaveType.Link11:
                     ParamLink11 newParamLink11 = this.GetLink11Info(param.ID);
                     param.PLink11.ID = newParamLink11.ID;
                     param.PLink11.WaveGroupId = newParamLink11.WaveGroupId;
+                    param.PLink11.DesName = param.DesName;
                     this.UpdateLink11Info(param.PLink11);
                     break;
                 case EnumWaveType.Link16:
                     ParamLink16 newParamLink16 = this.GetLink16Info(param.ID);
                     param.PLink16.ID = newParamLink16.ID;
                     param.PLink16.WaveGroupId = newParamLink16.WaveGroupId;
+                    param.PLink16.DesName = param.DesName;
                     this.UpdateLink16Info(param.PLink16);
                     break;
                 case EnumWaveType.AdsB:
                     ParamAdsB newParamAdsB = this.GetAdsBInfo(param.ID);
                     param.PAdsB.ID = newParamAdsB.ID;
                     param.PAdsB.WaveGroupId = newParamAdsB.WaveGroupId;
+                    param.PAdsB.DesName = param.DesName;
                     this.UpdateAdsBInfo(param.PAdsB);
                     break;
                 case EnumWaveType.Tacan:
                     ParamTaKa newParamTaKa = this.GetTaKaInfo(param.ID);
                     param.PTaKa.ID = newParamTaKa.ID;
                     param.PTaKa.WaveGroupId = newParamTaKa.WaveGroupId;
+                    param.PTaKa.DesName = param.DesName;
                     this.UpdateTaKaInfo(param.PTaKa);
                     break;
                 case EnumWaveType.AM:
                     ParamAM newParamAM = this.GetAMInfo(param.ID);
                     param.PAM.ID = newParamAM.ID;
                     param.PAM.WaveGroupId = newParamAM.WaveGroupId;
+                    param.PAM.DesName = param.DesName;
                     this.UpdateAMInfo(param.PAM);
                     break;
                 case EnumWaveType.DM:
                     ParamDM newParamDM = this.GetDMInfo(param.ID);
                     param.PDM.ID = newParamDM.ID;
                     param.PDM.WaveGroupId = newParamDM.WaveGroupId;
+                    param.PDM.DesName = param.DesName;
                     this.UpdateDMInfo(param.PDM);
                     break;
             }
@@ -566,7 +568,7 @@ namespace SimDb_BELTALOR
         /// </summary>
         public ParamWaveGroup GetWaveGroupSimpleInfoByWavegroupId(Guid Id)
         {
-            SQLiteDataReader resultReader = this.sqWaveLibLite.ReadTable(TB_WaveGroupInfo, null,
+            using SQLiteDataReader resultReader = this.sqWaveLibLite.ReadTable(TB_WaveGroupInfo, null,
                 new string[] { IdColName },
                 new string[] { "=" },
                 new string[] { Id.ToString().ToUpper() });
@@ -587,7 +589,7 @@ namespace SimDb_BELTALOR
         /// </summary>
         public ParamWaveGroup GetWaveGroupDetailedInfoByWavegroupId(Guid Id)
         {
-            SQLiteDataReader resultReader = this.sqWaveLibLite.ReadTable(TB_WaveGroupInfo, null,
+            using SQLiteDataReader resultReader = this.sqWaveLibLite.ReadTable(TB_WaveGroupInfo, null,
                 new string[] { IdColName },
                 new string[] { "=" },
                 new string[] { Id.ToString().ToUpper() });
@@ -633,7 +635,7 @@ namespace SimDb_BELTALOR
         /// </summary>
         public List<ParamWaveGroup> GetAllWaveGroupsSimpleInfo()
         {
-            var resultReader = this.sqWaveLibLite.ReadRecordsIncrease(TB_WaveGroupInfo, null, null, null);
+            using var resultReader = this.sqWaveLibLite.ReadRecordsIncrease(TB_WaveGroupInfo, null, null, null);
             List<ParamWaveGroup> ltParamWaveGroup = new List<ParamWaveGroup>();
             if (resultReader.HasRows)
             {
@@ -740,7 +742,7 @@ namespace SimDb_BELTALOR
         /// </summary>
         public ParamLink4A GetLink4AInfo(Guid waveGroupId)
         {
-            SQLiteDataReader resultReader = this.sqWaveLibLite.ReadTable(TB_Link4AInfo, null,
+            using SQLiteDataReader resultReader = this.sqWaveLibLite.ReadTable(TB_Link4AInfo, null,
                 new string[] { WaveIdColName },
                 new string[] { "=" },
                 new string[] { waveGroupId.ToString().ToUpper() });
@@ -824,7 +826,7 @@ namespace SimDb_BELTALOR
         /// </summary>
         public ParamLink11 GetLink11Info(Guid waveGroupId)
         {
-            SQLiteDataReader resultReader = this.sqWaveLibLite.ReadTable(TB_Link11Info, null,
+            using SQLiteDataReader resultReader = this.sqWaveLibLite.ReadTable(TB_Link11Info, null,
                 new string[] { WaveIdColName },
                 new string[] { "=" },
                 new string[] { waveGroupId.ToString().ToUpper() });
@@ -912,7 +914,7 @@ namespace SimDb_BELTALOR
         /// </summary>
         public ParamLink16 GetLink16Info(Guid waveGroupId)
         {
-            SQLiteDataReader resultReader = this.sqWaveLibLite.ReadTable(TB_Link16Info, null,
+            using SQLiteDataReader resultReader = this.sqWaveLibLite.ReadTable(TB_Link16Info, null,
                 new string[] { WaveIdColName },
                 new string[] { "=" },
                 new string[] { waveGroupId.ToString().ToUpper() });
@@ -999,7 +1001,7 @@ namespace SimDb_BELTALOR
         /// </summary>
         public ParamTaKa GetTaKaInfo(Guid waveGroupId)
         {
-            SQLiteDataReader resultReader = this.sqWaveLibLite.ReadTable(TB_TaKaInfo, null,
+            using SQLiteDataReader resultReader = this.sqWaveLibLite.ReadTable(TB_TaKaInfo, null,
                 new string[] { WaveIdColName },
                 new string[] { "=" },
                 new string[] { waveGroupId.ToString().ToUpper() });
@@ -1083,7 +1085,7 @@ namespace SimDb_BELTALOR
         /// </summary>
         public ParamAdsB GetAdsBInfo(Guid waveGroupId)
         {
-            SQLiteDataReader resultReader = this.sqWaveLibLite.ReadTable(TB_AdsBInfo, null,
+            using SQLiteDataReader resultReader = this.sqWaveLibLite.ReadTable(TB_AdsBInfo, null,
                 new string[] { WaveIdColName },
                 new string[] { "=" },
                 new string[] { waveGroupId.ToString().ToUpper() });
@@ -1173,7 +1175,7 @@ namespace SimDb_BELTALOR
         /// </summary>
         public ParamAM GetAMInfo(Guid waveGroupId)
         {
-            SQLiteDataReader resultReader = this.sqWaveLibLite.ReadTable(TB_AMInfo, null,
+            using SQLiteDataReader resultReader = this.sqWaveLibLite.ReadTable(TB_AMInfo, null,
                 new string[] { WaveIdColName },
                 new string[] { "=" },
                 new string[] { waveGroupId.ToString().ToUpper() });
@@ -1268,7 +1270,7 @@ namespace SimDb_BELTALOR
         /// </summary>
         public ParamDM GetDMInfo(Guid waveGroupId)
         {
-            SQLiteDataReader resultReader = this.sqWaveLibLite.ReadTable(TB_DMInfo, null,
+            using SQLiteDataReader resultReader = this.sqWaveLibLite.ReadTable(TB_DMInfo, null,
                 new string[] { WaveIdColName },
                 new string[] { "=" },
                 new string[] { waveGroupId.ToString().ToUpper() });

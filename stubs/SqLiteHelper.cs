@@ -7,8 +7,7 @@ using System.Linq;
 namespace SqlLiteDB
 {
     /// <summary>
-    /// Keeps one connection, opened on first use and left open: DBWaveLibOperation never closes
-    /// the readers it is handed, and it writes while they are open.
+    /// Keeps one connection, opened on first use and left open.
     /// </summary>
     public class SqLiteHelper
     {
