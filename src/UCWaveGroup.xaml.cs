@@ -500,9 +500,7 @@ namespace SimDb_BELTALOR
                    //防止初始化时执行
                    if (txt_DM_IntervalFMFSK == null) return;
                    txt_DM_IntervalFMFSK.IsEnabled = flag;
-                   // The label follows the whole control's enabled state, not the FSK selection
-                   // that drives the text box above.
-                   lbl_DM_IntervalFMFSK.IsEnabled = this.IsEnabled;
+                   lbl_DM_IntervalFMFSK.IsEnabled = flag;
                });
             if (!this.Dispatcher.CheckAccess())//非UI线程                   
             {

@@ -27,8 +27,8 @@ namespace SimDb_BELTALOR
         string validateFolder = AppDomain.CurrentDomain.BaseDirectory + "\\..\\ConfigFiles\\DataValidateFiles\\";
 
         /// <summary>
-        /// The default collection in PropertyMetadata is one shared instance, so every window of
-        /// this type that never assigns ParamUpdateProperties edits the same list.
+        /// The default collection in PropertyMetadata is one shared instance, so each window sets
+        /// its own in the constructor.
         /// </summary>
         public static readonly DependencyProperty ParamUpdatePropertiesProperty = DependencyProperty.Register(
       "ParamUpdateProperties", typeof(ObservableCollection<ParamArrayBiConfigs>),
@@ -76,6 +76,7 @@ namespace SimDb_BELTALOR
         public WindowArrayBiSetting()
         {
             InitializeComponent();
+            this.ParamUpdateProperties = new ObservableCollection<ParamArrayBiConfigs>();
             List<string> xmlValidateFiles = new List<string> { this.validateFolder + "波形基础参数.xml", };
             this.dataValidator.InitialArray(xmlValidateFiles);
             this.DataContext = this;

@@ -27,8 +27,8 @@ namespace SimDb_BELTALOR
         string validateFolder = AppDomain.CurrentDomain.BaseDirectory + "\\..\\ConfigFiles\\DataValidateFiles\\";
 
         /// <summary>
-        /// The default collection in PropertyMetadata is one shared instance, so windows that never
-        /// assign ParamUpdateProperties share the same rows.
+        /// The default collection in PropertyMetadata is one shared instance, so each window sets
+        /// its own in the constructor.
         /// </summary>
         public static readonly DependencyProperty ParamUpdatePropertiesProperty = DependencyProperty.Register(
       "ParamUpdateProperties", typeof(ObservableCollection<ParamArrayDataConfig>),
@@ -81,6 +81,7 @@ namespace SimDb_BELTALOR
         public WindowArrayDataSettings()
         {
             InitializeComponent();
+            this.ParamUpdateProperties = new ObservableCollection<ParamArrayDataConfig>();
             List<string> xmlValidateFiles = new List<string> { this.validateFolder + "波形基础参数.xml", };
             this.dataValidator.InitialArray(xmlValidateFiles);
             this.DataContext = this;

@@ -20,9 +20,8 @@ namespace SimDb_BELTALOR
             set { this._paramData = value; }
         }
         /// <summary>
-        /// The default ParamWaveGroupList is created once in the metadata and is shared by every
-        /// window that never sets its own value, so a change made through one window's default
-        /// shows in the others.
+        /// The default ParamWaveGroupList is created once in the metadata and would be shared by
+        /// every window, so each window sets its own in the constructor.
         /// </summary>
         public static readonly DependencyProperty ParamUpdatePropertiesProperty =
             DependencyProperty.Register("ParamUpdateProperties",
@@ -73,6 +72,7 @@ namespace SimDb_BELTALOR
         public WindowDbImport()
         {
             InitializeComponent();
+            this.ParamUpdateProperties = new ParamWaveGroupList();
             this.DataContext = this;
         }
 
@@ -154,10 +154,16 @@ namespace SimDb_BELTALOR
             else
             {
                 dbFilePath = txtFileImport.Text.Trim();
-                // Directory.GetParent throws for a path without a valid parent, such as a bare
-                // root or a malformed string, and nothing here catches it; only the directory is
-                // checked, not the file itself.
-                var dir = Directory.GetParent(dbFilePath).FullName;
+                // A bare root has no parent and a malformed path throws; both count as a path
+                // that does not exist. Only the directory is checked, not the file itself.
+                string dir = null;
+                try
+                {
+                    dir = Directory.GetParent(dbFilePath)?.FullName;
+                }
+                catch (Exception)
+                {
+                }
                 if (!Directory.Exists(dir))
                 {
                     MessageBox.Show("导入文件路径不存在，请确认。", "提示", MessageBoxButton.OK, MessageBoxImage.Warning);
