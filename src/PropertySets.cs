@@ -35,16 +35,16 @@ namespace SimDb_BELTALOR
 
             // Properties are matched by name only. The values are assigned as they are, so arrays
             // and nested objects end up shared with the source.
-            foreach (var sourceProperty in destProperties)
+            foreach (var destProperty in destProperties)
             {
-                foreach (var p in sourceProperties)
+                foreach (var sourceProperty in sourceProperties)
                 {
-                    if (sourceProperty.Name == p.Name)
+                    if (destProperty.Name == sourceProperty.Name)
                     {
                         //获取值
-                        var value = p.GetValue(t, null);
+                        var value = sourceProperty.GetValue(t, null);
                         //设置值
-                        sourceProperty.SetValue(s, value, null);
+                        destProperty.SetValue(s, value, null);
                     }
                 }
             }

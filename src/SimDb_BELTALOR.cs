@@ -15,14 +15,14 @@ namespace SimDb_BELTALOR
     public class DbEvents
     {
         static DbEvents instance = null;
-        protected static object SycnRoot = new object();
+        protected static object SyncRoot = new object();
         public static DbEvents Instance
         {
             get
             {
                 // Creation happens under the lock, so concurrent first callers all receive the
                 // same instance.
-                lock (SycnRoot)
+                lock (SyncRoot)
                 {
                     if (instance == null)
                         return (instance = new DbEvents());

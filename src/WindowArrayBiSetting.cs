@@ -39,12 +39,12 @@ namespace SimDb_BELTALOR
             set { SetValue(ParamUpdatePropertiesProperty, value); }
         }
 
-        public static readonly DependencyProperty ParamDataCountProperty = DependencyProperty.Register(
+        public static readonly DependencyProperty ParamDataCountPropertiesProperty = DependencyProperty.Register(
             "ParamDataCountProperties", typeof(Int32), typeof(WindowArrayBiSetting), new PropertyMetadata(0));
         public Int32 ParamDataCountProperties
         {
-            get { return (Int32)GetValue(ParamDataCountProperty); }
-            set { SetValue(ParamDataCountProperty, value); }
+            get { return (Int32)GetValue(ParamDataCountPropertiesProperty); }
+            set { SetValue(ParamDataCountPropertiesProperty, value); }
         }
 
         int dataCount = 0;

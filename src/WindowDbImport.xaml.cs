@@ -33,18 +33,17 @@ namespace SimDb_BELTALOR
                 }));
 
         /// <summary>
-        /// Registered under the name "ParamSelectedProperty", which is what XAML bindings must use;
-        /// the field name differs from it.
+        /// Registered under the name "ParamSelectedProperty", which is what XAML bindings must use.
         /// </summary>
-        public static readonly DependencyProperty SelectedProperiesProperty =
+        public static readonly DependencyProperty ParamSelectedPropertyProperty =
             DependencyProperty.Register("ParamSelectedProperty",
                 typeof(ParamWaveGroup), typeof(WindowDbImport),
                 new PropertyMetadata(new ParamWaveGroup()));
 
         public ParamWaveGroup ParamSelectedProperty
         {
-            get { return (ParamWaveGroup)GetValue(SelectedProperiesProperty); }
-            set { SetValue(SelectedProperiesProperty, value); }
+            get { return (ParamWaveGroup)GetValue(ParamSelectedPropertyProperty); }
+            set { SetValue(ParamSelectedPropertyProperty, value); }
         }
 
         public ParamWaveGroupList ParamUpdateProperties

@@ -43,14 +43,14 @@ namespace SimDb_BELTALOR
             set { this._paramData = value; }
         }
 
-        public static readonly DependencyProperty SelectedProperiesProperty = DependencyProperty.Register(
+        public static readonly DependencyProperty ParamSelectedPropertyProperty = DependencyProperty.Register(
     "ParamSelectedProperty", typeof(ParamWaveGroup),
     typeof(WindowDbLoad), new PropertyMetadata(new ParamWaveGroup()));
 
         public ParamWaveGroup ParamSelectedProperty
         {
-            get { return (ParamWaveGroup)GetValue(SelectedProperiesProperty); }
-            set { SetValue(SelectedProperiesProperty, value); }
+            get { return (ParamWaveGroup)GetValue(ParamSelectedPropertyProperty); }
+            set { SetValue(ParamSelectedPropertyProperty, value); }
         }
 
         public WindowDbLoad()
