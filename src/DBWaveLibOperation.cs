@@ -373,15 +373,13 @@ namespace SimDb_BELTALOR
         /// </summary>
         private string[] GetWaveGroupValues(ParamWaveGroup param)
         {
-            string[] words =
+            return new string[]
             {
                 Convert.ToString(param.ID).ToUpper(),
                 Convert.ToString(param.DesName),
                 Convert.ToString(param.PowerAtten),
                 Convert.ToString(param.EWaveType),
             };
-
-            return words;
         }
 
         /// <summary>
@@ -718,7 +716,7 @@ namespace SimDb_BELTALOR
         /// </summary>
         private string[] GetLink4AValues(ParamLink4A param)
         {
-            string[] words =
+            return new string[]
             {
                 Convert.ToString(param.ID).ToUpper(),
                 Convert.ToString(param.WaveGroupId).ToUpper(),
@@ -731,8 +729,6 @@ namespace SimDb_BELTALOR
                 Convert.ToString(param.PacketMode),
                 Convert.ToString(param.DataSegCount)
             };
-
-            return words;
         }
 
         /// <summary>
@@ -797,7 +793,7 @@ namespace SimDb_BELTALOR
 
         private string[] GetLink11Values(ParamLink11 param)
         {
-            string[] words =
+            return new string[]
             {
                 Convert.ToString(param.ID).ToUpper(),
                 Convert.ToString(param.WaveGroupId).ToUpper(),
@@ -816,8 +812,6 @@ namespace SimDb_BELTALOR
                 Convert.ToString(param.PacketSendTimeInterval),
                 Convert.ToString(param.DataSegCount)
             };
-
-            return words;
         }
 
         /// <summary>
@@ -889,7 +883,7 @@ namespace SimDb_BELTALOR
 
         private string[] GetLink16Values(ParamLink16 param)
         {
-            string[] words =
+            return new string[]
             {
                 Convert.ToString(param.ID).ToUpper(),
                 Convert.ToString(param.WaveGroupId).ToUpper(),
@@ -904,8 +898,6 @@ namespace SimDb_BELTALOR
                 Convert.ToString(param.InSyncCoding),
                 Convert.ToString(param.DataSegCount)
             };
-
-            return words;
         }
 
         /// <summary>
@@ -975,7 +967,7 @@ namespace SimDb_BELTALOR
         /// </summary>
         private string[] GetTaKaValues(ParamTaKa param)
         {
-            string[] words =
+            return new string[]
             {
                 Convert.ToString(param.ID).ToUpper(),
                 Convert.ToString(param.WaveGroupId).ToUpper(),
@@ -992,8 +984,6 @@ namespace SimDb_BELTALOR
                 Convert.ToString(param.SignalPhae135),
                 Convert.ToString(param.DurationTime),
             };
-
-            return words;
         }
 
         /// <summary>
@@ -1060,7 +1050,7 @@ namespace SimDb_BELTALOR
 
         private string[] GetAdsBValues(ParamAdsB param)
         {
-            string[] words =
+            return new string[]
             {
                 Convert.ToString(param.ID).ToUpper(),
                 Convert.ToString(param.WaveGroupId).ToUpper(),
@@ -1076,8 +1066,6 @@ namespace SimDb_BELTALOR
                 Convert.ToString(param.PackEdit4),
                 Convert.ToString(param.DataSegCount)
             };
-
-            return words;
         }
 
         /// <summary>
@@ -1147,7 +1135,7 @@ namespace SimDb_BELTALOR
         /// </summary>
         private string[] GetAMValues(ParamAM param)
         {
-            string[] words =
+            return new string[]
             {
                 Convert.ToString(param.ID).ToUpper(),
                 Convert.ToString(param.WaveGroupId).ToUpper(),
@@ -1165,8 +1153,6 @@ namespace SimDb_BELTALOR
                 Convert.ToString(param.DurationTime),
                 Convert.ToString(param.DataSegCount)
             };
-
-            return words;
         }
 
         /// <summary>
@@ -1239,7 +1225,7 @@ namespace SimDb_BELTALOR
         /// </summary>
         private string[] GetDMValues(ParamDM param)
         {
-            string[] words =
+            return new string[]
             {
                 Convert.ToString(param.ID).ToUpper(),
                 Convert.ToString(param.WaveGroupId).ToUpper(),
@@ -1260,8 +1246,6 @@ namespace SimDb_BELTALOR
                 Convert.ToString(param.RepeatPeriodFrame),
                 Convert.ToString(param.DataSegCount)
             };
-
-            return words;
         }
 
         /// <summary>

@@ -73,10 +73,9 @@ namespace SimDb_BELTALOR
                 {
                     if (item is TextBox)
                     {
-                        List<DataValidateElement> list = new List<DataValidateElement>();
                         // Looked up by the TextBox name, so a box whose name has no entry in the
                         // validation file keeps no tooltip.
-                        list = dataValidator.SearchElement(((TextBox)item).Name, 0);
+                        List<DataValidateElement> list = dataValidator.SearchElement(((TextBox)item).Name, 0);
                         ParamValid paramValid = new ParamValid();
                         if (list.Count > 0)//当前目标中存在该参数才进行ParamValid参数设置
                         {
@@ -154,8 +153,7 @@ namespace SimDb_BELTALOR
         /// </summary>
         public bool Valideted()
         {
-            bool bRet = true;
-            return bRet;
+            return true;
         }
 
       
@@ -254,7 +252,7 @@ namespace SimDb_BELTALOR
                     {
                         isUpdate = true;
                         //更新时询问
-                        if (MessageBoxResult.No == MessageBox.Show(string.Format("已存在该雷达波形名称，是否覆盖？\r\n若是，点击【是】\r\n若否，请重新输入波形名称！"), "提示", MessageBoxButton.YesNo, MessageBoxImage.Question))
+                        if (MessageBoxResult.No == MessageBox.Show("已存在该雷达波形名称，是否覆盖？\r\n若是，点击【是】\r\n若否，请重新输入波形名称！", "提示", MessageBoxButton.YesNo, MessageBoxImage.Question))
                         {
                             return;
                         }
@@ -315,7 +313,6 @@ namespace SimDb_BELTALOR
         private bool IsOKWaveGroupName(string waveGroupName, Guid id)
         {
             //对数据库进行操作
-            ParamWaveGroup waveG = new ParamWaveGroup();
             List<ParamWaveGroup> wave = DBWaveLibOperation.Dbo.GetAllWaveGroupsSimpleInfo();
             // Only the first entry with this name is compared; the name match is exact and
             // case-sensitive.
@@ -344,16 +341,8 @@ namespace SimDb_BELTALOR
             Action action = new Action(
                () =>
                {
-                   bool flag = false;
                    //载波参数类型为固定
-                   if (param.PDM.ECarrierFreqType == EnumDMCarrierType.Fix)
-                   {
-                       flag = true;
-                   }
-                   else
-                   {
-                       flag = false;
-                   }
+                   bool flag = param.PDM.ECarrierFreqType == EnumDMCarrierType.Fix;
                    //防止初始化时执行
                    if (txt_DM_Freq == null) return;
                    // A fixed carrier enables only the single frequency; any other carrier type
@@ -392,35 +381,27 @@ namespace SimDb_BELTALOR
                    switch (param.EWaveType)
                    {
                        case EnumWaveType.Link4A:
-                           txt_Link4A_CyclePeriod.IsEnabled = param.PLink4A.ModeGen == 0 ? false : true;
+                           txt_Link4A_CyclePeriod.IsEnabled = param.PLink4A.ModeGen != EnumTxModeGen.Single;
                            break;
                        case EnumWaveType.Link11:
-                           txt_Link11_CyclePeriod.IsEnabled = param.PLink11.ModeGen == 0 ? false : true;
+                           txt_Link11_CyclePeriod.IsEnabled = param.PLink11.ModeGen != EnumTxModeGen.Single;
                            break;
                        case EnumWaveType.Link16:
-                           txt_Link16_CyclePeriod.IsEnabled = param.PLink16.ModeGen == 0 ? false : true;
+                           txt_Link16_CyclePeriod.IsEnabled = param.PLink16.ModeGen != EnumTxModeGen.Single;
                            break;
                        case EnumWaveType.Tacan:
-                           // For Tacan the rule is inverted: mode 0 enables the duration box,
-                           // while for the other types mode 0 disables the cycle period.
-                           txt_TaKa_DurationTime.IsEnabled = param.PTaKa.ModeGen == 0 ? true : false;
+                           // For Tacan the rule is inverted: single mode enables the duration box,
+                           // while for the other types single mode disables the cycle period.
+                           txt_TaKa_DurationTime.IsEnabled = param.PTaKa.ModeGen == EnumTxModeGen.Single;
                            break;
                        case EnumWaveType.AdsB:
-                           txt_AdsB_CyclePeriod.IsEnabled = param.PAdsB.ModeGen == 0 ? false : true;
+                           txt_AdsB_CyclePeriod.IsEnabled = param.PAdsB.ModeGen != EnumTxModeGen.Single;
                            break;
                        case EnumWaveType.AM:
                            // AM has no ModeGen; its signal status decides instead, and a
                            // continuous signal disables segment count, duration and cycle period.
-                           bool flag = false;
                            //调幅波形类型为信号连续发射
-                           if (param.PAM.SigStatus == EnumAMSigStatus.Continuous)
-                           {
-                               flag = true;
-                           }
-                           else
-                           {
-                               flag = false;
-                           }
+                           bool flag = param.PAM.SigStatus == EnumAMSigStatus.Continuous;
                            //防止初始化时执行
                            if (txt_AM_DataSegCount == null) return;
                            txt_AM_DataSegCount.IsEnabled = !flag;
@@ -428,7 +409,7 @@ namespace SimDb_BELTALOR
                            txt_AM_CyclePeriod.IsEnabled = !flag;
                            break;
                        case EnumWaveType.DM:
-                           txt_DM_CyclePeriod.IsEnabled = param.PDM.ModeGen == 0 ? false : true;
+                           txt_DM_CyclePeriod.IsEnabled = param.PDM.ModeGen != EnumTxModeGen.Single;
                            break;
                    }
                });
@@ -452,15 +433,7 @@ namespace SimDb_BELTALOR
             Action action = new Action(
                () =>
                {
-                   bool flag = false;
-                   if (param.PAM.EAMFMMode == EnumAMFMMode.AM)
-                   {
-                       flag = true;
-                   }
-                   else
-                   {
-                       flag = false;
-                   }
+                   bool flag = param.PAM.EAMFMMode == EnumAMFMMode.AM;
                    //防止初始化时执行
                    if (txt_AM_AmCoef == null) return;
                    // Exactly one coefficient box is enabled: amplitude for AM mode, frequency for
@@ -488,15 +461,7 @@ namespace SimDb_BELTALOR
             Action action = new Action(
                () =>
                {
-                   bool flag = false;
-                   if (param.PDM.EFMType == EnumDMFMType.FSK)
-                   {
-                       flag = true;
-                   }
-                   else
-                   {
-                       flag = false;
-                   }
+                   bool flag = param.PDM.EFMType == EnumDMFMType.FSK;
                    //防止初始化时执行
                    if (txt_DM_IntervalFMFSK == null) return;
                    txt_DM_IntervalFMFSK.IsEnabled = flag;

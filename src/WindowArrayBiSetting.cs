@@ -149,7 +149,6 @@ namespace SimDb_BELTALOR
         /// </summary>
         bool IsValidation()
         {
-            bool isValid = true;
             for (int i = 0; i < this.ParamUpdateProperties.Count; i++)
             {
                 if (string.IsNullOrEmpty(this.ParamUpdateProperties[i].Value))

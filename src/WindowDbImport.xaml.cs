@@ -26,11 +26,7 @@ namespace SimDb_BELTALOR
         public static readonly DependencyProperty ParamUpdatePropertiesProperty =
             DependencyProperty.Register("ParamUpdateProperties",
                 typeof(ParamWaveGroupList), typeof(WindowDbImport),
-                new PropertyMetadata(new ParamWaveGroupList(), (d, e) =>
-                {
-                    var params1 = e.NewValue;
-
-                }));
+                new PropertyMetadata(new ParamWaveGroupList()));
 
         /// <summary>
         /// Registered under the name "ParamSelectedProperty", which is what XAML bindings must use.

@@ -14,20 +14,17 @@ namespace SimDb_BELTALOR
     public partial class WindowDbLoad : Window
     {
         string dbFilePath = string.Empty;
-        /// <summary>
-        /// The default list in PropertyMetadata is one shared instance; Initial clears and reloads
-        /// it each time the window loads.
-        /// </summary>
         List<ParamWaveGroup> pWaveGroupsToUpdate = new List<ParamWaveGroup>();
 
         bool isCheckedAll = true;
 
+        /// <summary>
+        /// The default list in PropertyMetadata is one shared instance; Initial clears and reloads
+        /// it each time the window loads.
+        /// </summary>
         public static readonly DependencyProperty ParamUpdatePropertiesProperty = DependencyProperty.Register(
             "ParamUpdateProperties", typeof(ParamWaveGroupList),
-            typeof(WindowDbLoad), new PropertyMetadata(new ParamWaveGroupList(), new PropertyChangedCallback((d, e) =>
-            {
-                var newValue = e.NewValue;
-            })));
+            typeof(WindowDbLoad), new PropertyMetadata(new ParamWaveGroupList()));
 
         public ParamWaveGroupList ParamUpdateProperties
         {
