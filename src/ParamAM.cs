@@ -51,7 +51,7 @@ namespace SimDb_BELTALOR
 
         private float _cyclePeriod = 1;
         /// <summary>
-        /// Defaults to 1. Unlike CyclePeriod, this is compared as a plain float.
+        /// Defaults to 1.
         /// </summary>
         private float _durationTime = 1;
         /// <summary>

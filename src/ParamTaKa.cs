@@ -77,7 +77,6 @@ namespace SimDb_BELTALOR
             }
             set
             {
-                // Plain float compare, unlike Freq above.
                 if (_initialDelay != value)
                 {
                     _initialDelay = value;
